@@ -153,9 +153,9 @@ namespace 身份证号校验
             if (!string.IsNullOrWhiteSpace(inuptIdCard))
             {
                 bool result = true;
-                // Splitting on \r and stripping \n handles CRLF line breaks. Blank lines are
+                // Splitting on \r and \n both handles CRLF and bare LF line breaks. Blank lines are
                 // skipped.
-                string[] idCardArray = inuptIdCard.Split('\r');
+                string[] idCardArray = inuptIdCard.Split('\r', '\n');
                 foreach (var item in idCardArray)
                 {
                     if (!string.IsNullOrWhiteSpace(item.Replace("\n", string.Empty)))
