@@ -65,6 +65,8 @@ namespace 身份证号校验
                 v_DbParameter1.ParameterName = ":oracleUserName";
                 dbParameters[0] = v_DbParameter1;
             }
+            // A second connect lists the tables afresh instead of adding them again.
+            cboTabName.Items.Clear();
             foreach (DataRow r in db.QueryDataTable(sql, dbParameters).Rows)
             {
                 cboTabName.Items.Add(r[0]);

@@ -52,6 +52,7 @@ namespace 身份证号校验.Tests
             using (Form1 form = FormDriver.Show())
             {
                 FormDriver.Get<Button>(form, "btnDatabase").PerformClick();
+                FormDriver.Get<Button>(form, "btnDatabase").PerformClick();
                 Assert.Equal(new[] { "人员 ]表", "其它" }, FormDriver.Get<ComboBox>(form, "cboTabName").Items.Cast<string>());
                 Assert.Equal("人员 ]表", FormDriver.Get<ComboBox>(form, "cboTabName").Text);
                 Assert.Equal(new[] { "身份 ]证号", "姓 名" }, FormDriver.Get<ComboBox>(form, "cboShenFeZH").Items.Cast<string>());
