@@ -52,7 +52,7 @@ namespace 身份证号校验
             this.btnDatabase.TabIndex = 0;
             this.btnDatabase.Text = "连接数据库";
             this.btnDatabase.UseVisualStyleBackColor = true;
-            this.btnDatabase.Click += new System.EventHandler(this.button1_Click);
+            this.btnDatabase.Click += new System.EventHandler(this.btnDatabase_Click);
             // 
             // cboTabName
             // 

@@ -38,7 +38,7 @@ namespace 身份证号校验
             logPath = Path.Combine(Application.StartupPath, "idCardNumError.txt");
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnDatabase_Click(object sender, EventArgs e)
         {
             string[] connStrArray = conn.ConnectionString.Split(';');
             string sql = string.Empty;
