@@ -45,10 +45,10 @@ namespace 身份证号校验
             DbParameter[] dbParameters = new DbParameter[1];
             if ("System.Data.SqlClient".ToUpper() == conn.ProviderName.ToUpper())
             {
-                DbParameter v_DbParameter1 = db.DbProvider.CreateParameter();
-                v_DbParameter1.Value = string.Empty;
-                v_DbParameter1.ParameterName = string.Empty;
-                dbParameters[0] = v_DbParameter1;
+                DbParameter emptyParameter = db.DbProvider.CreateParameter();
+                emptyParameter.Value = string.Empty;
+                emptyParameter.ParameterName = string.Empty;
+                dbParameters[0] = emptyParameter;
                 sql = "Select Table_Name From INFORMATION_SCHEMA.TABLES Order by Table_Name";
             }
             else if ("Oracle.ManagedDataAccess.Client".ToUpper() == conn.ProviderName.ToUpper())
@@ -59,11 +59,11 @@ namespace 身份证号校验
                 userId = connStrArray.Where(a => a.ToUpper().StartsWith("USER ID".Replace(" ", " "))).FirstOrDefault().Split('=')[1].Trim();
                 sql = "Select Table_Name From ALL_Tables where Owner= :oracleUserName Order by Table_Name";
 
-                DbParameter v_DbParameter1 = db.DbProvider.CreateParameter();
+                DbParameter userNameParameter = db.DbProvider.CreateParameter();
                 // Oracle stores unquoted owner names in upper case.
-                v_DbParameter1.Value = userId.ToUpper();
-                v_DbParameter1.ParameterName = ":oracleUserName";
-                dbParameters[0] = v_DbParameter1;
+                userNameParameter.Value = userId.ToUpper();
+                userNameParameter.ParameterName = ":oracleUserName";
+                dbParameters[0] = userNameParameter;
             }
             // A second connect lists the tables afresh instead of adding them again.
             cboTabName.Items.Clear();
@@ -82,29 +82,29 @@ namespace 身份证号校验
             cboQiTaZD.Items.Clear();
             string sql = string.Empty;
 
-            DbParameter v_DbParameter1 = db.DbProvider.CreateParameter();
-            v_DbParameter1.Value = cboTabName.Text;
+            DbParameter tableNameParameter = db.DbProvider.CreateParameter();
+            tableNameParameter.Value = cboTabName.Text;
             // ParamPrefix must match the literal prefix in the SQL text: @ for SqlClient, : for
             // Oracle.
-            v_DbParameter1.ParameterName = db.ParamPrefix + "tableName";
+            tableNameParameter.ParameterName = db.ParamPrefix + "tableName";
             DbParameter[] dbParameters = new DbParameter[2];
-            dbParameters[0] = v_DbParameter1;
+            dbParameters[0] = tableNameParameter;
             if ("System.Data.SqlClient".ToUpper() == conn.ProviderName.ToUpper())
             {
                 sql = "Select Column_Name From INFORMATION_SCHEMA.COLUMNS where Table_Name = @tableName";
 
-                DbParameter v_DbParameter2 = db.DbProvider.CreateParameter();
-                v_DbParameter2.Value = string.Empty;
-                v_DbParameter2.ParameterName = string.Empty;
-                dbParameters[1] = v_DbParameter2;
+                DbParameter emptyParameter = db.DbProvider.CreateParameter();
+                emptyParameter.Value = string.Empty;
+                emptyParameter.ParameterName = string.Empty;
+                dbParameters[1] = emptyParameter;
             }
             else if ("Oracle.ManagedDataAccess.Client".ToUpper() == conn.ProviderName.ToUpper())
             {
                 sql = "Select Column_Name From All_Tab_Columns where Table_Name = :tableName And Owner= :oracleUserName";
-                DbParameter v_DbParameter2 = db.DbProvider.CreateParameter();
-                v_DbParameter2.Value = userId.ToUpper();
-                v_DbParameter2.ParameterName = ":oracleUserName";
-                dbParameters[1] = v_DbParameter2;
+                DbParameter userNameParameter = db.DbProvider.CreateParameter();
+                userNameParameter.Value = userId.ToUpper();
+                userNameParameter.ParameterName = ":oracleUserName";
+                dbParameters[1] = userNameParameter;
             }
 
             foreach (DataRow r in db.QueryDataTable(sql, dbParameters).Rows)
