@@ -151,22 +151,22 @@ namespace 身份证号校验
         private void VIdText()
         {
             SoubuHelper helper = new SoubuHelper();
-            string inuptIdCard = tboInput.Text;
-            if (!string.IsNullOrWhiteSpace(inuptIdCard))
+            string inputIdCard = tboInput.Text;
+            if (!string.IsNullOrWhiteSpace(inputIdCard))
             {
                 bool result = true;
                 // Splitting on \r and \n both handles CRLF and bare LF line breaks. Blank lines are
                 // skipped.
-                string[] idCardArray = inuptIdCard.Split('\r', '\n');
+                string[] idCardArray = inputIdCard.Split('\r', '\n');
                 foreach (var item in idCardArray)
                 {
                     if (!string.IsNullOrWhiteSpace(item.Replace("\n", string.Empty)))
                     {
-                        string ifVId = string.Empty;
-                        if (!helper.VIdCardNo(item.Replace("\n", string.Empty).Trim(), out ifVId))
+                        string message = string.Empty;
+                        if (!helper.VIdCardNo(item.Replace("\n", string.Empty).Trim(), out message))
                         {
                             result = false;
-                            File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", item, string.Empty, ifVId));
+                            File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", item, string.Empty, message));
                         }
                     }
                 }
@@ -195,10 +195,10 @@ namespace 身份证号校验
                     File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", string.Empty, (r[1] == DBNull.Value || r[1] == null ? string.Empty : r[1].ToString()), "身份证号为空"));
                     continue;
                 }
-                string ifVId = string.Empty;
-                if (!helper.VIdCardNo(r[0].ToString().Replace("\n", string.Empty).Trim(), out ifVId))
+                string message = string.Empty;
+                if (!helper.VIdCardNo(r[0].ToString().Replace("\n", string.Empty).Trim(), out message))
                 {
-                    File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", r[0], (r[1] == DBNull.Value || r[1] == null ? string.Empty : r[1].ToString()), ifVId));
+                    File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", r[0], (r[1] == DBNull.Value || r[1] == null ? string.Empty : r[1].ToString()), message));
                 }
             }
         }
