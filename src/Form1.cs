@@ -56,7 +56,7 @@ namespace 身份证号校验
                 // Takes the value after "=" in the "USER ID" segment of the connection string.
                 // This throws if no such segment exists. userId is set only here, so the table
                 // list must be loaded before Oracle columns can be queried.
-                userId = connStrArray.Where(a => a.ToUpper().StartsWith("USER ID".Replace(" ", " "))).FirstOrDefault().Split('=')[1].Trim();
+                userId = connStrArray.Where(a => a.ToUpper().StartsWith("USER ID")).FirstOrDefault().Split('=')[1].Trim();
                 sql = "Select Table_Name From ALL_Tables where Owner= :oracleUserName Order by Table_Name";
 
                 DbParameter userNameParameter = db.DbProvider.CreateParameter();
@@ -160,10 +160,10 @@ namespace 身份证号校验
                 string[] idCardArray = inputIdCard.Split('\r', '\n');
                 foreach (var item in idCardArray)
                 {
-                    if (!string.IsNullOrWhiteSpace(item.Replace("\n", string.Empty)))
+                    if (!string.IsNullOrWhiteSpace(item))
                     {
                         string message = string.Empty;
-                        if (!helper.VIdCardNo(item.Replace("\n", string.Empty).Trim(), out message))
+                        if (!helper.VIdCardNo(item.Trim(), out message))
                         {
                             result = false;
                             File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", item, string.Empty, message));
